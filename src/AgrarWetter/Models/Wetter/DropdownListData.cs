@@ -1,0 +1,9 @@
+namespace AgrarWetter.Models.Wetter
+{
+    class DropdownListData
+    {
+        public int Id { get; set; }
+        public string Value { get; set; }
+    }
+
+}

@@ -1,0 +1,7 @@
+namespace AgrarWetter.Models.Wetter
+{
+	public class TextType
+	{
+		public string Name { get; set; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace AgrarWetter.Utils.CustomComponents.ViewPagerIndicator
+{
+	public interface ITitleProvider
+	{
+		string GetTitle(int position);
+	}
+}

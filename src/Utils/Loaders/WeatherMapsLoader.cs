@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Timers;
+using Android.Content;
+using AgrarWetter.Classes;
+using AgrarWetter.Models.Wetter;
+using AgrarWetter.Utils.Units;
+
+namespace AgrarWetter.Utils.Loaders
+{
+    public class WeatherMapsLoader 
+    {
+        private readonly Context _context;
+        private Action _callback;
+        private bool _timeoutReached;
+        private Timer _timer;
+
+        public WeatherMapsLoader(Context context)
+        {
+            _context = context;
+            _timeoutReached = false;
+        }
+
+        public void Load()
+        {
+           _callback = null;
+            LoadData();
+        }
+
+        public void Load(Action callback)
+        {
+            _callback = callback;
+            LoadData();
+        }
+
+        private void LoadData()
+        {
+            var location = new WeatherService();
+            var maxSize = Units.Units.ConvertToPx(Units.Units.GetScreenWidth());
+            location.GetMaps(OnGetWeatherMapsCompleted, maxSize, maxSize); // Size in pixel
+
+            SetTimeout();
+        }
+
+        void SetTimeout()
+        {
+            _timer = new Timer(WeatherApplication.LoadingTimeout);
+            _timer.Elapsed += (param0, param1) =>
+            {
+                _timer.Stop();
+                _timer.Dispose();
+                _timeoutReached = true;
+
+                WeatherApplication.ActWeatherMaps = null;
+
+                if (_callback != null)
+                {
+                    _callback();
+                }
+            };
+            _timer.Start();
+        }
+
+        void OnGetWeatherMapsCompleted(List<WeatherMap> result, Exception error)
+        {
+            if (_timeoutReached)
+            {
+                return;
+            }
+
+            _timer.Stop();
+            _timer.Dispose();
+
+
+            try
+            {
+
+                WeatherApplication.ActWeatherMaps = result;
+
+                if (_callback != null)
+                {
+                    _callback();
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.Timers;
+using AgrarWetter.Classes;
+using AgrarWetter.Models.Wetter;
+
+namespace AgrarWetter.Utils.Loaders
+{
+    internal class WeatherMovieLoader 
+    {
+        private Action _callback;
+        private bool _timeoutReached;
+        private Timer _timer;
+
+        public WeatherMovieLoader()
+        {
+            _timeoutReached = false;
+        }
+
+        public void Load()
+        {
+            _callback = null;
+            LoadData();
+        }
+
+        public void Load(Action callback)
+        {
+            _callback = callback;
+            LoadData();
+        }
+
+        private void LoadData()
+        {
+            var location = new WeatherService();
+            location.GetMovies(OnGetWeatherMapsCompleted, 600, 600); // Size in pixel
+
+            SetTimeout();
+        }
+
+        void SetTimeout()
+        {
+            _timer = new Timer(WeatherApplication.LoadingTimeout);
+            _timer.Elapsed += (param0, param1) =>
+            {
+                _timer.Stop();
+                _timer.Dispose();
+                _timeoutReached = true;
+
+                WeatherApplication.ActWeatherMovies = null;
+
+                if (_callback != null)
+                {
+                    _callback();
+                }
+            };
+            _timer.Start();
+        }
+
+        void OnGetWeatherMapsCompleted(List<WeatherMovie> result, Exception error)
+        {
+            if (_timeoutReached)
+            {
+                return;
+            }
+
+            _timer.Stop();
+            _timer.Dispose();
+
+            try
+            {
+                WeatherApplication.ActWeatherMovies = result;
+
+                if (_callback != null)
+                {
+                    _callback();
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}

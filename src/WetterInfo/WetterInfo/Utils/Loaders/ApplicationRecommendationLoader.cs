@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using AgrarWetter.Classes;
+using Android.Util;
+using Android.Content;
+using Android.Telephony;
+using Android.Content.PM;
+using Android.Locations;
+using Android.Net;
+using AgrarWetter.Models.RegionalService;
+using System.Timers;
+
+namespace AgrarWetter.Utils.Loaders
+{
+	class ApplicationRecommendationLoader
+	{
+		private Action _callback;
+		private bool _timeoutReached;
+		private Timer _timer;
+		
+		public ApplicationRecommendationLoader()
+		{
+			_timeoutReached = false;
+		}
+		
+		public void Load()
+		{
+			_callback = null;
+			LoadData();
+		}
+		
+		public void Load(Action callback)
+		{
+			_callback = callback;
+			LoadData();
+		}
+		
+		private void LoadData()
+		{
+			var _ars = new RegionalService();
+			
+			_ars.GetApplicationRecommendationByZip(OnGetApplicationRecommendationCompleted,
+				WeatherApplication.Preferences.GetString("regionalPlz", "40764"));
+			
+			SetTimeout();
+		}
+		
+		private void SetTimeout()
+		{
+			_timer = new Timer(40000);
+			_timer.Elapsed += (param0, param1) => {
+				_timer.Stop();
+				_timer.Dispose();
+				_timeoutReached = true;
+				
+				WeatherApplication.ActApplicationRecommendations = null;
+				if (_callback != null)
+					_callback();
+			};
+			_timer.Start();
+		}
+		
+		private void OnGetApplicationRecommendationCompleted(List<ApplicationRecommendation> result, Exception error)
+		{
+			if (_timeoutReached)
+				return;
+			
+			_timer.Stop();
+			_timer.Dispose();
+			
+			try {
+				WeatherApplication.ActApplicationRecommendations = result;
+				if (_callback != null)
+					_callback();
+			} catch {
+				// just to be sure
+			}
+		}
+	}
+}
