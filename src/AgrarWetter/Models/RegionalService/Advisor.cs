@@ -1,4 +1,4 @@
-using AgrarWetter.Classes.RegionalService;
+using static AgrarWetter.Classes.RegionalService;
 
 namespace AgrarWetter.Models.RegionalService
 {

@@ -1,5 +1,5 @@
 using System;
-using AgrarWetter.Classes.RegionalService;
+using static AgrarWetter.Classes.RegionalService;
 
 namespace AgrarWetter.Models.RegionalService
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using Android.Content;
 using Android.Support.V4.App;
 using AgrarWetter.Activities.ApplicationRecommendation.Fragments;
-using AgrarWetter.Classes.RegionalService;
+using static AgrarWetter.Classes.RegionalService;
 using AgrarWetter.Models.RegionalService;
 using AgrarWetter.Utils.CustomComponents.ViewPagerIndicator;
 

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Android.Content;
 using Android.Support.V4.App;
 using AgrarWetter.Activities.Contact.Fragments;
-using AgrarWetter.Classes.RegionalService;
+using static AgrarWetter.Classes.RegionalService;
 using AgrarWetter.Utils.CustomComponents.ViewPagerIndicator;
 
 namespace AgrarWetter.Activities.Contact.Adapters

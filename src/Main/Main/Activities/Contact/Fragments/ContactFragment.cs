@@ -4,7 +4,7 @@ using Android.OS;
 using Android.Support.V4.App;
 using Android.Views;
 using Android.Widget;
-using AgrarWetter.Classes.RegionalService;
+using static AgrarWetter.Classes.RegionalService;
 using AgrarWetter.Models.RegionalService;
 using AgrarWetter.Utils.CustomComponents;
 using AgrarWetter.Utils.Units;
