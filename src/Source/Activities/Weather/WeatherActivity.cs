@@ -7,7 +7,7 @@ using Android.Widget;
 using AgrarWetter.Activities.Weather.Adapters;
 using AgrarWetter.Utils.CustomComponents.ViewPagerIndicator;
 using AgrarWetter.Utils.Loaders;
-using Prirolor.Android.Ui;
+using Bk.Android.Ui;
 
 namespace AgrarWetter.Activities.Weather
 {

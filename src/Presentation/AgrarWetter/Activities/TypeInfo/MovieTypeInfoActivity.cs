@@ -8,8 +8,7 @@ using Android.Text;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Prirolor.Android.Ui;
-using Prirolor.Android.Ui.Dialogs;
+using Bk.Android.Ui;
 using AgrarWetter.Models.Wetter;
 
 
@@ -441,7 +440,7 @@ namespace AgrarWetter.Activities.TypeInfo
             _table.AddView(row);
         }
 
-        public override System.Collections.Generic.List<Prirolor.Android.Ui.MenuItem> GetMenuItems()
+        public override System.Collections.Generic.List<Bk.Android.Ui.MenuItem> GetMenuItems()
         {
             return null;
         }

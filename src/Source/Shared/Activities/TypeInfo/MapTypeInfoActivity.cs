@@ -7,7 +7,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using AgrarWetter.Models.Wetter;
-using Prirolor.Android.Ui;
+using Bk.Android.Ui;
 
 namespace AgrarWetter.Activities.TypeInfo
 {
