@@ -13,7 +13,7 @@ using AgrarWetter.Activities.Maps;
 using AgrarWetter.Activities.Movies;
 using AgrarWetter.Activities.Settings;
 using AgrarWetter.Activities.Weather;
-using AgrarWetter.Utils.CustomComponents.ExtendedImageView;
+using AgrarWetter.Utils.CustomComponents;
 using AgrarWetter.Utils.Loaders;
 using AgrarWetter.Activities.Favorites;
 using AgrarWetter.Activities.Search;
