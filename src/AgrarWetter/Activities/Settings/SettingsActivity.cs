@@ -7,7 +7,6 @@ using Android.Views.InputMethods;
 using Android.Widget;
 using AgrarWetter.Classes;
 using AgrarWetter.Models.RegionalService;
-using AgrarWetter.Utils.Farbtabellen;
 using AgrarWetter.Utils.Loaders;
 using Bk.Android.Ui;
 
