@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Net;
+using ServiceStack;
 using ServiceStack.Text;
 using AgrarWetter.Models.Wetter;
 using System.Globalization;

@@ -5,6 +5,7 @@ using System.Text;
 using System.Net;
 using AgrarWetter.Models.RegionalService;
 using AgrarWetter.Utils.CustomComponents;
+using ServiceStack;
 using ServiceStack.Text;
 
 namespace AgrarWetter.Classes
