@@ -96,7 +96,7 @@ namespace AgrarWetter.Widget
         {
             var appWidgetManager = AppWidgetManager.GetInstance(this);
 
-            if (appWidgetManager.GetAppWidgetInfo(_widgetId).InitialLayout == Resource.Layout.Widget2x2)
+            if (appWidgetManager.GetAppWidgetInfo(_widgetId).InitialLayout == Resource.Layout.Widget2X2)
             {
                SaveWidgetPreferences(_widgetId, locId);
                Widget2X2.UpdateWidget(ApplicationContext, appWidgetManager, _widgetId);
