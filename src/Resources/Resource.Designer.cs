@@ -445,6 +445,114 @@ namespace AgrarWetter {
 			// aapt resource value: 0x7f02004c
 			public const int widget_back = 2130837580;
 			
+			// aapt resource value: 0x7f02004d
+			public const int berater = 2130837581;
+			
+			// aapt resource value: 0x7f02004e
+			public const int berater_active = 2130837582;
+			
+			// aapt resource value: 0x7f02004f
+			public const int ContactAgriculture = 2130837583;
+			
+			// aapt resource value: 0x7f020050
+			public const int ContactPicLoading = 2130837584;
+			
+			// aapt resource value: 0x7f020051
+			public const int ContactUnknown = 2130837585;
+			
+			// aapt resource value: 0x7f020052
+			public const int ContactVegetable = 2130837586;
+			
+			// aapt resource value: 0x7f020053
+			public const int ContactWinefruit = 2130837587;
+			
+			// aapt resource value: 0x7f020054
+			public const int favoriten = 2130837588;
+			
+			// aapt resource value: 0x7f020055
+			public const int favoriten_active = 2130837589;
+			
+			// aapt resource value: 0x7f020056
+			public const int filme = 2130837590;
+			
+			// aapt resource value: 0x7f020057
+			public const int filme_active = 2130837591;
+			
+			// aapt resource value: 0x7f020058
+			public const int HomeMenu = 2130837592;
+			
+			// aapt resource value: 0x7f020059
+			public const int ic_actionbar_back = 2130837593;
+			
+			// aapt resource value: 0x7f02005a
+			public const int ic_actionbar_info = 2130837594;
+			
+			// aapt resource value: 0x7f02005b
+			public const int ic_actionbar_menu = 2130837595;
+			
+			// aapt resource value: 0x7f02005c
+			public const int ic_add_favorite = 2130837596;
+			
+			// aapt resource value: 0x7f02005d
+			public const int ic_menu = 2130837597;
+			
+			// aapt resource value: 0x7f02005e
+			public const int ic_reload = 2130837598;
+			
+			// aapt resource value: 0x7f02005f
+			public const int Icon_Info = 2130837599;
+			
+			// aapt resource value: 0x7f020060
+			public const int Icon_Left = 2130837600;
+			
+			// aapt resource value: 0x7f020061
+			public const int Icon_Menu = 2130837601;
+			
+			// aapt resource value: 0x7f020062
+			public const int Icon_Refresh = 2130837602;
+			
+			// aapt resource value: 0x7f020063
+			public const int info = 2130837603;
+			
+			// aapt resource value: 0x7f020064
+			public const int info_active = 2130837604;
+			
+			// aapt resource value: 0x7f020065
+			public const int karten = 2130837605;
+			
+			// aapt resource value: 0x7f020066
+			public const int karten_active = 2130837606;
+			
+			// aapt resource value: 0x7f020067
+			public const int loading = 2130837607;
+			
+			// aapt resource value: 0x7f020068
+			public const int meldungen = 2130837608;
+			
+			// aapt resource value: 0x7f020069
+			public const int meldungen_active = 2130837609;
+			
+			// aapt resource value: 0x7f02006a
+			public const int ReloadMenu = 2130837610;
+			
+			// aapt resource value: 0x7f02006b
+			public const int settings = 2130837611;
+			
+			// aapt resource value: 0x7f02006c
+			public const int settings_active = 2130837612;
+			
+			// aapt resource value: 0x7f02006d
+			public const int suche = 2130837613;
+			
+			// aapt resource value: 0x7f02006e
+			public const int suche_active = 2130837614;
+			
+			// aapt resource value: 0x7f02006f
+			public const int wetter = 2130837615;
+			
+			// aapt resource value: 0x7f020070
+			public const int wetter_active = 2130837616;
+			
 			private Drawable()
 			{
 			}
@@ -843,6 +951,393 @@ namespace AgrarWetter {
 			// aapt resource value: 0x7f0a0033
 			public const int zipcode = 2131361843;
 			
+			// aapt resource value: 0x7f0a0082
+			public const int ActionBar1 = 2131361922;
+			
+			// aapt resource value: 0x7f0a0083
+			public const int AdditionText = 2131361923;
+			
+			// aapt resource value: 0x7f0a0084
+			public const int btn_city = 2131361924;
+			
+			// aapt resource value: 0x7f0a0085
+			public const int CallBeraterButton = 2131361925;
+			
+			// aapt resource value: 0x7f0a0086
+			public const int CallBeraterMobileButton = 2131361926;
+			
+			// aapt resource value: 0x7f0a0087
+			public const int ContactImage = 2131361927;
+			
+			// aapt resource value: 0x7f0a0088
+			public const int contactList = 2131361928;
+			
+			// aapt resource value: 0x7f0a0089
+			public const int ContactName = 2131361929;
+			
+			// aapt resource value: 0x7f0a008a
+			public const int ContactPic = 2131361930;
+			
+			// aapt resource value: 0x7f0a008b
+			public const int Container_Actionbar = 2131361931;
+			
+			// aapt resource value: 0x7f0a008c
+			public const int Description = 2131361932;
+			
+			// aapt resource value: 0x7f0a008d
+			public const int edit_input_city = 2131361933;
+			
+			// aapt resource value: 0x7f0a008e
+			public const int favorite_cancel = 2131361934;
+			
+			// aapt resource value: 0x7f0a008f
+			public const int favorite_input_name = 2131361935;
+			
+			// aapt resource value: 0x7f0a0090
+			public const int favorite_save = 2131361936;
+			
+			// aapt resource value: 0x7f0a0091
+			public const int ImageView = 2131361937;
+			
+			// aapt resource value: 0x7f0a0092
+			public const int ImageViewRefresh = 2131361938;
+			
+			// aapt resource value: 0x7f0a0093
+			public const int ImageViewSettings = 2131361939;
+			
+			// aapt resource value: 0x7f0a0094
+			public const int InfoContentTextView = 2131361940;
+			
+			// aapt resource value: 0x7f0a0095
+			public const int InfoPagerIndicator = 2131361941;
+			
+			// aapt resource value: 0x7f0a0096
+			public const int InfoTitleTextView = 2131361942;
+			
+			// aapt resource value: 0x7f0a0097
+			public const int InfoViewPager = 2131361943;
+			
+			// aapt resource value: 0x7f0a0098
+			public const int LayoutLoading = 2131361944;
+			
+			// aapt resource value: 0x7f0a0099
+			public const int lblNoDetails = 2131361945;
+			
+			// aapt resource value: 0x7f0a009a
+			public const int LegendLabel = 2131361946;
+			
+			// aapt resource value: 0x7f0a009b
+			public const int LegendView = 2131361947;
+			
+			// aapt resource value: 0x7f0a009c
+			public const int listView1 = 2131361948;
+			
+			// aapt resource value: 0x7f0a009d
+			public const int listViewLocations = 2131361949;
+			
+			// aapt resource value: 0x7f0a009e
+			public const int MapProgressBarImageView = 2131361950;
+			
+			// aapt resource value: 0x7f0a009f
+			public const int MapProgressBarView = 2131361951;
+			
+			// aapt resource value: 0x7f0a00a0
+			public const int Maps_HintTextView = 2131361952;
+			
+			// aapt resource value: 0x7f0a00a1
+			public const int Maps_Row_Text = 2131361953;
+			
+			// aapt resource value: 0x7f0a00a2
+			public const int MapsList = 2131361954;
+			
+			// aapt resource value: 0x7f0a00a3
+			public const int mapTypeInfo_description = 2131361955;
+			
+			// aapt resource value: 0x7f0a00a4
+			public const int mapTypeInfo_legend = 2131361956;
+			
+			// aapt resource value: 0x7f0a00a5
+			public const int mapTypeInfo_legend_header = 2131361957;
+			
+			// aapt resource value: 0x7f0a00a6
+			public const int mapTypeInfo_title = 2131361958;
+			
+			// aapt resource value: 0x7f0a00a7
+			public const int MapWebView = 2131361959;
+			
+			// aapt resource value: 0x7f0a00a8
+			public const int Mobile = 2131361960;
+			
+			// aapt resource value: 0x7f0a00a9
+			public const int MobileText = 2131361961;
+			
+			// aapt resource value: 0x7f0a00aa
+			public const int MobileTextSubTitle = 2131361962;
+			
+			// aapt resource value: 0x7f0a00ab
+			public const int movie_backgroundImageview = 2131361963;
+			
+			// aapt resource value: 0x7f0a00ac
+			public const int movie_error = 2131361964;
+			
+			// aapt resource value: 0x7f0a00ad
+			public const int movie_progressIndicator = 2131361965;
+			
+			// aapt resource value: 0x7f0a00ae
+			public const int movie_videoView = 2131361966;
+			
+			// aapt resource value: 0x7f0a00af
+			public const int NoDataHint = 2131361967;
+			
+			// aapt resource value: 0x7f0a00b0
+			public const int offline_actionBar = 2131361968;
+			
+			// aapt resource value: 0x7f0a00b1
+			public const int offline_actionbar_close = 2131361969;
+			
+			// aapt resource value: 0x7f0a00b2
+			public const int offline_actionbar_reload = 2131361970;
+			
+			// aapt resource value: 0x7f0a00b3
+			public const int ProgressBar = 2131361971;
+			
+			// aapt resource value: 0x7f0a00b4
+			public const int searchActivitiyOverview_searchbutton = 2131361972;
+			
+			// aapt resource value: 0x7f0a00b5
+			public const int searchActivityOverview_locatebuttton = 2131361973;
+			
+			// aapt resource value: 0x7f0a00b6
+			public const int searchActivityOverview_searchfield = 2131361974;
+			
+			// aapt resource value: 0x7f0a00b7
+			public const int searchDialog_listview = 2131361975;
+			
+			// aapt resource value: 0x7f0a00b8
+			public const int searchListItem_name = 2131361976;
+			
+			// aapt resource value: 0x7f0a00b9
+			public const int Service = 2131361977;
+			
+			// aapt resource value: 0x7f0a00ba
+			public const int ServicePic = 2131361978;
+			
+			// aapt resource value: 0x7f0a00bb
+			public const int ServiceText = 2131361979;
+			
+			// aapt resource value: 0x7f0a00bc
+			public const int settingsAcitivityScreen_checkboxLocation = 2131361980;
+			
+			// aapt resource value: 0x7f0a00bd
+			public const int settingsAcitivityScreen_saveSettingsButton = 2131361981;
+			
+			// aapt resource value: 0x7f0a00be
+			public const int settingsActivityScreen_checkboxWindSpeed = 2131361982;
+			
+			// aapt resource value: 0x7f0a00bf
+			public const int settingsActivityScreen_plzEdit = 2131361983;
+			
+			// aapt resource value: 0x7f0a00c0
+			public const int TabIndicator = 2131361984;
+			
+			// aapt resource value: 0x7f0a00c1
+			public const int tableRowLegend4_color1 = 2131361985;
+			
+			// aapt resource value: 0x7f0a00c2
+			public const int tableRowLegend4_color2 = 2131361986;
+			
+			// aapt resource value: 0x7f0a00c3
+			public const int tableRowLegend4_description1 = 2131361987;
+			
+			// aapt resource value: 0x7f0a00c4
+			public const int tableRowLegend4_description2 = 2131361988;
+			
+			// aapt resource value: 0x7f0a00c5
+			public const int tableRowLegend_color = 2131361989;
+			
+			// aapt resource value: 0x7f0a00c6
+			public const int tableRowLegend_description = 2131361990;
+			
+			// aapt resource value: 0x7f0a00c7
+			public const int TabPageAdapter = 2131361991;
+			
+			// aapt resource value: 0x7f0a00c8
+			public const int Text1 = 2131361992;
+			
+			// aapt resource value: 0x7f0a00c9
+			public const int textView1 = 2131361993;
+			
+			// aapt resource value: 0x7f0a00ca
+			public const int textView2 = 2131361994;
+			
+			// aapt resource value: 0x7f0a00cb
+			public const int textView3 = 2131361995;
+			
+			// aapt resource value: 0x7f0a00cc
+			public const int TextViewInfo = 2131361996;
+			
+			// aapt resource value: 0x7f0a00cd
+			public const int TextViewLastUpdate = 2131361997;
+			
+			// aapt resource value: 0x7f0a00ce
+			public const int TextViewLastUpdateLabel = 2131361998;
+			
+			// aapt resource value: 0x7f0a00cf
+			public const int TextViewLocation = 2131361999;
+			
+			// aapt resource value: 0x7f0a00d0
+			public const int TextViewPressure = 2131362000;
+			
+			// aapt resource value: 0x7f0a00d1
+			public const int TextViewPressureLabel = 2131362001;
+			
+			// aapt resource value: 0x7f0a00d2
+			public const int TextViewTemperature = 2131362002;
+			
+			// aapt resource value: 0x7f0a00d3
+			public const int TextViewWeather = 2131362003;
+			
+			// aapt resource value: 0x7f0a00d4
+			public const int TypeInfoHeading = 2131362004;
+			
+			// aapt resource value: 0x7f0a00d5
+			public const int TypeInfoLabel = 2131362005;
+			
+			// aapt resource value: 0x7f0a00d6
+			public const int TypeInfoTable = 2131362006;
+			
+			// aapt resource value: 0x7f0a00d7
+			public const int TypeInfoTableHeader = 2131362007;
+			
+			// aapt resource value: 0x7f0a00d8
+			public const int view2 = 2131362008;
+			
+			// aapt resource value: 0x7f0a00d9
+			public const int view3 = 2131362009;
+			
+			// aapt resource value: 0x7f0a00da
+			public const int Watch = 2131362010;
+			
+			// aapt resource value: 0x7f0a00db
+			public const int weather_current_image_status = 2131362011;
+			
+			// aapt resource value: 0x7f0a00dc
+			public const int weather_current_lbl_barometer = 2131362012;
+			
+			// aapt resource value: 0x7f0a00dd
+			public const int weather_current_lbl_date = 2131362013;
+			
+			// aapt resource value: 0x7f0a00de
+			public const int weather_current_lbl_federalState = 2131362014;
+			
+			// aapt resource value: 0x7f0a00df
+			public const int weather_current_lbl_station = 2131362015;
+			
+			// aapt resource value: 0x7f0a00e0
+			public const int weather_current_lbl_status = 2131362016;
+			
+			// aapt resource value: 0x7f0a00e1
+			public const int weather_current_lbl_temperature = 2131362017;
+			
+			// aapt resource value: 0x7f0a00e2
+			public const int weather_current_lbl_update = 2131362018;
+			
+			// aapt resource value: 0x7f0a00e3
+			public const int weather_forecast_condition_lbl_chill = 2131362019;
+			
+			// aapt resource value: 0x7f0a00e4
+			public const int weather_forecast_condition_lbl_evaporation = 2131362020;
+			
+			// aapt resource value: 0x7f0a00e5
+			public const int weather_forecast_condition_lbl_frost = 2131362021;
+			
+			// aapt resource value: 0x7f0a00e6
+			public const int weather_forecast_condition_lbl_humus = 2131362022;
+			
+			// aapt resource value: 0x7f0a00e7
+			public const int weather_forecast_condition_lbl_lightningrod = 2131362023;
+			
+			// aapt resource value: 0x7f0a00e8
+			public const int weather_forecast_img_condition = 2131362024;
+			
+			// aapt resource value: 0x7f0a00e9
+			public const int weather_forecast_lbl_chance = 2131362025;
+			
+			// aapt resource value: 0x7f0a00ea
+			public const int weather_forecast_lbl_condition = 2131362026;
+			
+			// aapt resource value: 0x7f0a00eb
+			public const int weather_forecast_lbl_date = 2131362027;
+			
+			// aapt resource value: 0x7f0a00ec
+			public const int weather_forecast_lbl_fall = 2131362028;
+			
+			// aapt resource value: 0x7f0a00ed
+			public const int weather_forecast_lbl_humidity = 2131362029;
+			
+			// aapt resource value: 0x7f0a00ee
+			public const int weather_forecast_lbl_speed = 2131362030;
+			
+			// aapt resource value: 0x7f0a00ef
+			public const int weather_forecast_lbl_station = 2131362031;
+			
+			// aapt resource value: 0x7f0a00f0
+			public const int weather_forecast_lbl_temp = 2131362032;
+			
+			// aapt resource value: 0x7f0a00f1
+			public const int weather_forecast_lbl_time = 2131362033;
+			
+			// aapt resource value: 0x7f0a00f2
+			public const int weather_forecast_lbl_title = 2131362034;
+			
+			// aapt resource value: 0x7f0a00f3
+			public const int weather_forecast_lbl_update = 2131362035;
+			
+			// aapt resource value: 0x7f0a00f4
+			public const int weather_forecast_lbl_value = 2131362036;
+			
+			// aapt resource value: 0x7f0a00f5
+			public const int weather_forecast_sun_lbl_darkness = 2131362037;
+			
+			// aapt resource value: 0x7f0a00f6
+			public const int weather_forecast_sun_lbl_moon_rise = 2131362038;
+			
+			// aapt resource value: 0x7f0a00f7
+			public const int weather_forecast_sun_lbl_moon_set = 2131362039;
+			
+			// aapt resource value: 0x7f0a00f8
+			public const int weather_forecast_sun_lbl_sun_rise = 2131362040;
+			
+			// aapt resource value: 0x7f0a00f9
+			public const int weather_forecast_sun_lbl_sun_set = 2131362041;
+			
+			// aapt resource value: 0x7f0a00fa
+			public const int weather_forecast_sun_lbl_twilight = 2131362042;
+			
+			// aapt resource value: 0x7f0a00fb
+			public const int weather_forecast_table_rain = 2131362043;
+			
+			// aapt resource value: 0x7f0a00fc
+			public const int weather_forecast_table_time = 2131362044;
+			
+			// aapt resource value: 0x7f0a00fd
+			public const int weather_forecast_table_wind = 2131362045;
+			
+			// aapt resource value: 0x7f0a00fe
+			public const int weather_indicator = 2131362046;
+			
+			// aapt resource value: 0x7f0a00ff
+			public const int weather_pager = 2131362047;
+			
+			// aapt resource value: 0x7f0a0100
+			public const int WeatherHintTextView = 2131362048;
+			
+			// aapt resource value: 0x7f0a0101
+			public const int WeatherListView = 2131362049;
+			
+			// aapt resource value: 0x7f0a0102
+			public const int WeatherStation = 2131362050;
+			
 			private Id()
 			{
 			}
@@ -967,6 +1462,117 @@ namespace AgrarWetter {
 			
 			// aapt resource value: 0x7f030026
 			public const int widget4x2 = 2130903078;
+			
+			// aapt resource value: 0x7f030027
+			public const int add_favorite = 2130903079;
+			
+			// aapt resource value: 0x7f030028
+			public const int AppRecom_ListAdvisors = 2130903080;
+			
+			// aapt resource value: 0x7f030029
+			public const int AppRecom_ListItem = 2130903081;
+			
+			// aapt resource value: 0x7f03002a
+			public const int BeraterFragment = 2130903082;
+			
+			// aapt resource value: 0x7f03002b
+			public const int Favoritenliste = 2130903083;
+			
+			// aapt resource value: 0x7f03002c
+			public const int FavoriteRow = 2130903084;
+			
+			// aapt resource value: 0x7f03002d
+			public const int InfoActivity = 2130903085;
+			
+			// aapt resource value: 0x7f03002e
+			public const int InfoFragment = 2130903086;
+			
+			// aapt resource value: 0x7f03002f
+			public const int LegendRow = 2130903087;
+			
+			// aapt resource value: 0x7f030030
+			public const int LegendRowComplex = 2130903088;
+			
+			// aapt resource value: 0x7f030031
+			public const int MapActivity = 2130903089;
+			
+			// aapt resource value: 0x7f030032
+			public const int MapList = 2130903090;
+			
+			// aapt resource value: 0x7f030033
+			public const int Maps_Row = 2130903091;
+			
+			// aapt resource value: 0x7f030034
+			public const int MapTypeInfo = 2130903092;
+			
+			// aapt resource value: 0x7f030035
+			public const int Movieactivityscreen = 2130903093;
+			
+			// aapt resource value: 0x7f030036
+			public const int MovieTypeInfo = 2130903094;
+			
+			// aapt resource value: 0x7f030037
+			public const int Offlineactivityscreen = 2130903095;
+			
+			// aapt resource value: 0x7f030038
+			public const int search_citylist = 2130903096;
+			
+			// aapt resource value: 0x7f030039
+			public const int Searchactivityscreen = 2130903097;
+			
+			// aapt resource value: 0x7f03003a
+			public const int Searchlist = 2130903098;
+			
+			// aapt resource value: 0x7f03003b
+			public const int Searchlistitem = 2130903099;
+			
+			// aapt resource value: 0x7f03003c
+			public const int Settingsactivityscreen = 2130903100;
+			
+			// aapt resource value: 0x7f03003d
+			public const int TableRowLegend = 2130903101;
+			
+			// aapt resource value: 0x7f03003e
+			public const int TableRowLegend4 = 2130903102;
+			
+			// aapt resource value: 0x7f03003f
+			public const int weather_content_current = 2130903103;
+			
+			// aapt resource value: 0x7f030040
+			public const int weather_content_forecast = 2130903104;
+			
+			// aapt resource value: 0x7f030041
+			public const int weather_forecast_rain_row = 2130903105;
+			
+			// aapt resource value: 0x7f030042
+			public const int weather_forecast_temp_row = 2130903106;
+			
+			// aapt resource value: 0x7f030043
+			public const int weather_forecast_time_row = 2130903107;
+			
+			// aapt resource value: 0x7f030044
+			public const int weather_forecast_wind_row = 2130903108;
+			
+			// aapt resource value: 0x7f030045
+			public const int Weather_Layout = 2130903109;
+			
+			// aapt resource value: 0x7f030046
+			public const int weather_main = 2130903110;
+			
+			// aapt resource value: 0x7f030047
+			public const int wet_frag_search = 2130903111;
+			
+			// aapt resource value: 0x7f030048
+			public const int Widget2X2 = 2130903112;
+			
+			// aapt resource value: 0x7f030049
+			public const int Widget4X2 = 2130903113;
+			
+			// aapt resource value: 0x7f03004a
+			public const int WidgetConfigureFavorites = 2130903114;
+			
+			// aapt resource value: 0x7f03004b
+			public const int WidgetListViewItem = 2130903115;
 			
 			private Layout()
 			{
@@ -1314,6 +1920,258 @@ namespace AgrarWetter {
 			
 			// aapt resource value: 0x7f09004a
 			public const int zipcode_length = 2131296330;
+			
+			// aapt resource value: 0x7f090071
+			public const int add_favorites = 2131296369;
+			
+			// aapt resource value: 0x7f090072
+			public const int Advisors = 2131296370;
+			
+			// aapt resource value: 0x7f090073
+			public const int Agriculture = 2131296371;
+			
+			// aapt resource value: 0x7f090074
+			public const int close = 2131296372;
+			
+			// aapt resource value: 0x7f090075
+			public const int copyright = 2131296373;
+			
+			// aapt resource value: 0x7f090076
+			public const int copyrightText = 2131296374;
+			
+			// aapt resource value: 0x7f090077
+			public const int data_upload = 2131296375;
+			
+			// aapt resource value: 0x7f090078
+			public const int delete = 2131296376;
+			
+			// aapt resource value: 0x7f090079
+			public const int DialogNoWorkProblemMessage = 2131296377;
+			
+			// aapt resource value: 0x7f09007a
+			public const int DialogNoWorkTitle = 2131296378;
+			
+			// aapt resource value: 0x7f09007b
+			public const int DialogWaiInternetPleaseMessage = 2131296379;
+			
+			// aapt resource value: 0x7f09007c
+			public const int DialogWaiPleasedTitle = 2131296380;
+			
+			// aapt resource value: 0x7f09007d
+			public const int error = 2131296381;
+			
+			// aapt resource value: 0x7f09007e
+			public const int Error_LocationError = 2131296382;
+			
+			// aapt resource value: 0x7f09007f
+			public const int Error_NetworkError = 2131296383;
+			
+			// aapt resource value: 0x7f090080
+			public const int Error_NoDataError = 2131296384;
+			
+			// aapt resource value: 0x7f090081
+			public const int Error_SearchCity = 2131296385;
+			
+			// aapt resource value: 0x7f090082
+			public const int Error_Title = 2131296386;
+			
+			// aapt resource value: 0x7f090083
+			public const int favoriten = 2131296387;
+			
+			// aapt resource value: 0x7f090084
+			public const int favoritesListWidgetLocationService = 2131296388;
+			
+			// aapt resource value: 0x7f090085
+			public const int favoritesListWidgtAddCurrentLocOfDevice = 2131296389;
+			
+			// aapt resource value: 0x7f090086
+			public const int hint_nocity = 2131296390;
+			
+			// aapt resource value: 0x7f090087
+			public const int info = 2131296391;
+			
+			// aapt resource value: 0x7f090088
+			public const int infoText = 2131296392;
+			
+			// aapt resource value: 0x7f090089
+			public const int item_added_to_favorites = 2131296393;
+			
+			// aapt resource value: 0x7f09008a
+			public const int km_h = 2131296394;
+			
+			// aapt resource value: 0x7f09008b
+			public const int loading = 2131296395;
+			
+			// aapt resource value: 0x7f09008c
+			public const int loadingAdvisors = 2131296396;
+			
+			// aapt resource value: 0x7f09008d
+			public const int MessageBox_Error_1_Content = 2131296397;
+			
+			// aapt resource value: 0x7f09008e
+			public const int MessageBox_Error_1_Title = 2131296398;
+			
+			// aapt resource value: 0x7f09008f
+			public const int MessageBox_Error_2_Content = 2131296399;
+			
+			// aapt resource value: 0x7f090090
+			public const int MessageBox_Error_3_Content = 2131296400;
+			
+			// aapt resource value: 0x7f090091
+			public const int MessageBox_Neutral = 2131296401;
+			
+			// aapt resource value: 0x7f090092
+			public const int MessageBox_RegionalService_Advisor_Error = 2131296402;
+			
+			// aapt resource value: 0x7f090093
+			public const int MessageBox_RegionalService_Advisor_Error_Content = 2131296403;
+			
+			// aapt resource value: 0x7f090094
+			public const int ms = 2131296404;
+			
+			// aapt resource value: 0x7f090095
+			public const int no = 2131296405;
+			
+			// aapt resource value: 0x7f090096
+			public const int noDataMessage = 2131296406;
+			
+			// aapt resource value: 0x7f090097
+			public const int noDataTitle = 2131296407;
+			
+			// aapt resource value: 0x7f090098
+			public const int notebook = 2131296408;
+			
+			// aapt resource value: 0x7f090099
+			public const int Offline_ActionBar_Title = 2131296409;
+			
+			// aapt resource value: 0x7f09009a
+			public const int OK = 2131296410;
+			
+			// aapt resource value: 0x7f09009b
+			public const int ok = 2131296411;
+			
+			// aapt resource value: 0x7f09009c
+			public const int please_wait = 2131296412;
+			
+			// aapt resource value: 0x7f09009d
+			public const int Preferences_ActionBar_Title = 2131296413;
+			
+			// aapt resource value: 0x7f09009e
+			public const int ProgressBar_Header = 2131296414;
+			
+			// aapt resource value: 0x7f09009f
+			public const int ProgressTitle_Cancel_Button = 2131296415;
+			
+			// aapt resource value: 0x7f0900a0
+			public const int ProgressTitle_LocationService_Loading = 2131296416;
+			
+			// aapt resource value: 0x7f0900a1
+			public const int ProgressTitle_Saving = 2131296417;
+			
+			// aapt resource value: 0x7f0900a2
+			public const int ProgressTitle_SearchLocations = 2131296418;
+			
+			// aapt resource value: 0x7f0900a3
+			public const int radarChanges = 2131296419;
+			
+			// aapt resource value: 0x7f0900a4
+			public const int radarMaps = 2131296420;
+			
+			// aapt resource value: 0x7f0900a5
+			public const int RecommendationAgriculture = 2131296421;
+			
+			// aapt resource value: 0x7f0900a6
+			public const int RecommendationUnknown = 2131296422;
+			
+			// aapt resource value: 0x7f0900a7
+			public const int RecommendationVegetable = 2131296423;
+			
+			// aapt resource value: 0x7f0900a8
+			public const int RecommendationWinefruit = 2131296424;
+			
+			// aapt resource value: 0x7f0900a9
+			public const int RegionalService_PLZ_Length = 2131296425;
+			
+			// aapt resource value: 0x7f0900aa
+			public const int search_message = 2131296426;
+			
+			// aapt resource value: 0x7f0900ab
+			public const int search_more_results = 2131296427;
+			
+			// aapt resource value: 0x7f0900ac
+			public const int search_title = 2131296428;
+			
+			// aapt resource value: 0x7f0900ad
+			public const int SearchActionBar_Title = 2131296429;
+			
+			// aapt resource value: 0x7f0900ae
+			public const int searchDialogTitle = 2131296430;
+			
+			// aapt resource value: 0x7f0900af
+			public const int ServiceAgriculture = 2131296431;
+			
+			// aapt resource value: 0x7f0900b0
+			public const int ServiceRecommendation = 2131296432;
+			
+			// aapt resource value: 0x7f0900b1
+			public const int ServiceVegetable = 2131296433;
+			
+			// aapt resource value: 0x7f0900b2
+			public const int ServiceWinefruit = 2131296434;
+			
+			// aapt resource value: 0x7f0900b3
+			public const int SettingsActivity_SaveSettings_Fertig = 2131296435;
+			
+			// aapt resource value: 0x7f0900b4
+			public const int shouldLocationDeleted = 2131296436;
+			
+			// aapt resource value: 0x7f0900b5
+			public const int terms = 2131296437;
+			
+			// aapt resource value: 0x7f0900b6
+			public const int termsText = 2131296438;
+			
+			// aapt resource value: 0x7f0900b7
+			public const int Unknown = 2131296439;
+			
+			// aapt resource value: 0x7f0900b8
+			public const int Vegetable = 2131296440;
+			
+			// aapt resource value: 0x7f0900b9
+			public const int waitTitle = 2131296441;
+			
+			// aapt resource value: 0x7f0900ba
+			public const int weather = 2131296442;
+			
+			// aapt resource value: 0x7f0900bb
+			public const int weather_current = 2131296443;
+			
+			// aapt resource value: 0x7f0900bc
+			public const int weather_data_from = 2131296444;
+			
+			// aapt resource value: 0x7f0900bd
+			public const int weather_min_max = 2131296445;
+			
+			// aapt resource value: 0x7f0900be
+			public const int weather_register_at = 2131296446;
+			
+			// aapt resource value: 0x7f0900bf
+			public const int weather_time = 2131296447;
+			
+			// aapt resource value: 0x7f0900c0
+			public const int WeatherStation = 2131296448;
+			
+			// aapt resource value: 0x7f0900c1
+			public const int wetterDatenWerdenGeladen = 2131296449;
+			
+			// aapt resource value: 0x7f0900c2
+			public const int Winefruit = 2131296450;
+			
+			// aapt resource value: 0x7f0900c3
+			public const int yes = 2131296451;
+			
+			// aapt resource value: 0x7f0900c4
+			public const int you_must_enter_a_name = 2131296452;
 			
 			private String()
 			{
