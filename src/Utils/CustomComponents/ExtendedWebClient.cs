@@ -1,0 +1,8 @@
+using System.Net;
+
+namespace AgrarWetter.Utils.CustomComponents
+{
+    public class ExtendedWebClient : WebClient
+    {
+    }
+}

@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.Timers;
+using AgrarWetter.Classes;
+using AgrarWetter.Models.RegionalService;
+
+namespace AgrarWetter.Utils.Loaders
+{
+    public class AdvisorLoader
+    {
+        private Action _callback;
+        private bool _timeoutReached;
+        private Timer _timer;
+
+        public AdvisorLoader()
+        {
+            _timeoutReached = false;
+        }
+
+        public void Load()
+        {
+            _callback = null;
+            LoadData();
+        }
+
+        public void Load(Action callback)
+        {
+            _callback = callback;
+            LoadData();
+        }
+
+        private void LoadData()
+        {
+            var regionalService = new RegionalService();
+            regionalService.GetAdvisorByZip(OnGetAdvisorCompleted, WeatherApplication.Preferences.GetString("regionalPlz", "40764"));
+
+            SetTimeout();
+        }
+
+        private void SetTimeout()
+        {
+            _timer = new Timer(WeatherApplication.LoadingTimeout);
+            _timer.Elapsed += (param0, param1) =>
+            {
+                _timer.Stop();
+                _timer.Dispose();
+                _timeoutReached = true;
+
+                WeatherApplication.ActAdvisors = null;
+
+                if (_callback != null)
+                {
+                    _callback();
+                }
+            };
+            _timer.Start();
+        }
+
+        private void OnGetAdvisorCompleted(List<Advisor> result, Exception error)
+        {
+            if (_timeoutReached)
+            {
+                return;
+            }
+
+            _timer.Stop();
+            _timer.Dispose();
+
+            try
+            {
+                WeatherApplication.ActAdvisors = result;
+
+                if (_callback != null)
+                {
+                    _callback();
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}
