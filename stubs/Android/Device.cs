@@ -38,7 +38,8 @@ namespace Android.Emulator
         static List<AppWidgetProviderInfo> _providers;
         static ContextMenuImpl _menu;
         static int _lastWidgetId;
-        static volatile bool _online;
+        static volatile bool _online = true;
+        static System.Net.IWebProxy _proxy;
 
         internal static Assembly App;
         internal static string DataFolder;
@@ -77,7 +78,7 @@ namespace Android.Emulator
             Resources = new Resources(app, Path.Combine(folder, "Resources"));
             PackageManager = new PackageManager(Path.Combine(folder, "Properties", "AndroidManifest.xml"));
             Preferences = new SharedPreferences(Path.Combine(DataFolder, "shared_prefs", PackageManager.Package + "_preferences.json"));
-            _online = true;
+            Online = true;
             LocationOn = false;
             Fix = null;
             LocationManager = new LocationManager();
@@ -111,6 +112,7 @@ namespace Android.Emulator
                 Stack.Clear();
                 Dialogs.Clear();
                 SystemList.Clear();
+                _systemShown = 0;
                 CrashList.Clear();
                 Widgets.Clear();
                 _menu = null;
@@ -138,7 +140,18 @@ namespace Android.Emulator
 
         // ---- state ----
 
-        public static bool Online { get => _online; set => _online = value; }
+        // Off, the app's web requests fail too: the default proxy then names a closed loopback port.
+        public static bool Online
+        {
+            get => _online;
+            set
+            {
+                if (_online == value) return;
+                _online = value;
+                if (value) System.Net.WebRequest.DefaultWebProxy = _proxy;
+                else { _proxy = System.Net.WebRequest.DefaultWebProxy; System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:1"); }
+            }
+        }
 
         public static void SetLocation(double latitude, double longitude)
         {

@@ -14,7 +14,10 @@ namespace Android.Emulator
 {
     public static partial class Device
     {
-        // The top activity's visible views, its showing dialogs and context menu, then the widgets.
+        static int _systemShown;
+
+        // The top activity's visible views, its showing dialogs and context menu, the intents handed to the system
+        // since the last look, then the widgets.
         public static string Screen() => Ui(() =>
         {
             var sb = new StringBuilder();
@@ -41,6 +44,11 @@ namespace Android.Emulator
                     var items = menu.Items;
                     for (var i = 0; i < items.Count; i++) sb.AppendLine("  " + i + ": " + items[i].Title);
                 }
+            }
+            lock (Gate)
+            {
+                foreach (var intent in SystemList.Skip(_systemShown)) sb.AppendLine("-- handed to the system: " + intent.Action + " " + intent.Data + " --");
+                _systemShown = SystemList.Count;
             }
             foreach (var id in WidgetIds)
             {

@@ -24,6 +24,7 @@ namespace Phone
   home                the action bar's home button (the slide menu on the main screens)
   action N            the action bar's N-th action
   back                the back key
+  launch              tap the app's icon on the home screen
   net on|off          network on or off
   gps LAT LON|none|off  set a GPS fix, have none yet, or turn location off
   widget add 2x2|4x2  add a widget to the home screen
@@ -98,6 +99,9 @@ namespace Phone
                         break;
                     case "back":
                         Device.Back();
+                        break;
+                    case "launch":
+                        Device.Launch();
                         break;
                     case "net" when words.Length == 2:
                         Device.Online = words[1] == "on";
