@@ -219,6 +219,13 @@ namespace Android.App
         readonly bool _broadcast;
         PendingIntent(Intent intent, bool broadcast) { _intent = intent.Copy(); _broadcast = broadcast; }
 
+        internal Intent Intent => _intent;
+
+        // As Android matches them: the same kind, and the intents' action, data and class (extras aside).
+        internal bool Matches(PendingIntent other) =>
+            _broadcast == other._broadcast && _intent.Action == other._intent.Action && _intent.Component == other._intent.Component
+            && _intent.Data?.ToString() == other._intent.Data?.ToString();
+
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(intent, false);
         public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(intent, true);
 
@@ -228,6 +235,16 @@ namespace Android.App
             if (_broadcast) Device.SendBroadcast(_intent.Copy());
             else Device.StartActivity(_intent.Copy(), null, null);
         }
+    }
+
+    public enum AlarmType { Rtc = 1 }
+
+    // The device keeps one alarm per PendingIntent: setting it again replaces the earlier one; at its time
+    // (wall clock, in milliseconds) the device sends it.
+    public class AlarmManager : Java.Lang.Object
+    {
+        internal AlarmManager() { }
+        public void Set(AlarmType type, long triggerAtMillis, PendingIntent operation) => Device.SetAlarm(triggerAtMillis, operation);
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]

@@ -19,6 +19,7 @@ namespace Android.Content
         public const string LocationService = "location";
         public const string InputMethodService = "input_method";
         public const string ConnectivityService = "connectivity";
+        public const string AlarmService = "alarm";
 
         public Java.Lang.Object GetSystemService(string name)
         {
@@ -28,6 +29,7 @@ namespace Android.Content
                 case LocationService: return Device.LocationManager;
                 case InputMethodService: return Device.InputMethodManager;
                 case ConnectivityService: return Device.ConnectivityManager;
+                case AlarmService: return Device.AlarmManager;
                 default: return null;
             }
         }

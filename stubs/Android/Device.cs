@@ -1,6 +1,6 @@
 // Stand-in of the Android device and API for AgrarWetter: the phone itself (namespace Android.Emulator) — the UI
-// thread with its SynchronizationContext, the activity stack, dialogs, context menu, widgets, network and location,
-// and the small device API for the phone console and the tests.
+// thread with its SynchronizationContext, the activity stack, dialogs, context menu, widgets, alarms, network and
+// location, and the small device API for the phone console and the tests.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -52,12 +52,21 @@ namespace Android.Emulator
         internal static readonly InputMethodManager InputMethodManager = new InputMethodManager();
         internal static readonly ConnectivityManager ConnectivityManager = new ConnectivityManager();
         internal static readonly AppWidgetManager WidgetManager = new AppWidgetManager();
+        internal static readonly AlarmManager AlarmManager = new AlarmManager();
+        static readonly List<Alarm> AlarmList = new List<Alarm>();
         internal static LocationManager LocationManager = new LocationManager();
         internal static readonly IBinder WindowToken = new Token();
         internal static volatile bool LocationOn;
         internal static volatile Location Fix;
 
         sealed class Token : Java.Lang.Object, IBinder { }
+
+        sealed class Alarm
+        {
+            public PendingIntent Operation;
+            public long Due;
+            public Timer Timer;
+        }
 
         sealed class WidgetSlot
         {
@@ -116,6 +125,8 @@ namespace Android.Emulator
                 CrashList.Clear();
                 Widgets.Clear();
                 _menu = null;
+                foreach (var alarm in AlarmList) alarm.Timer.Dispose();
+                AlarmList.Clear();
             }
             _http?.Dispose();
             _http = null;
@@ -173,6 +184,10 @@ namespace Android.Emulator
         public static IReadOnlyList<Exception> Crashes { get { lock (Gate) return CrashList.ToList(); } }
         public static IMenu ContextMenu { get { lock (Gate) return _menu; } }
         public static IReadOnlyList<int> WidgetIds { get { lock (Gate) return Widgets.Keys.ToList(); } }
+        public static IReadOnlyList<(Intent Intent, DateTime Due)> Alarms
+        {
+            get { lock (Gate) return AlarmList.Select(a => (a.Operation.Intent, DateTimeOffset.FromUnixTimeMilliseconds(a.Due).LocalDateTime)).ToList(); }
+        }
 
         public static Dialog TopDialog
         {
@@ -637,6 +652,27 @@ namespace Android.Emulator
         internal static AppWidgetProviderInfo WidgetInfo(int id)
         {
             lock (Gate) return Widgets.TryGetValue(id, out var slot) ? slot.Info : null;
+        }
+
+        // Replaces the alarm of a matching PendingIntent; sent when due.
+        internal static void SetAlarm(long triggerAtMillis, PendingIntent operation)
+        {
+            var alarm = new Alarm { Operation = operation, Due = triggerAtMillis };
+            lock (Gate)
+            {
+                foreach (var old in AlarmList.Where(a => a.Operation.Matches(operation)).ToList())
+                {
+                    old.Timer.Dispose();
+                    AlarmList.Remove(old);
+                }
+                AlarmList.Add(alarm);
+                alarm.Timer = new Timer(_ =>
+                {
+                    lock (Gate) if (!AlarmList.Remove(alarm)) return;
+                    alarm.Timer.Dispose();
+                    operation.Send();
+                }, null, Math.Max(0, triggerAtMillis - Java.Lang.JavaSystem.CurrentTimeMillis()), Timeout.Infinite);
+            }
         }
 
         // Delivered on the UI thread to a new instance of the intent's receiver class (a declared [BroadcastReceiver]).

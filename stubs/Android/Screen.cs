@@ -17,7 +17,7 @@ namespace Android.Emulator
         static int _systemShown;
 
         // The top activity's visible views, its showing dialogs and context menu, the intents handed to the system
-        // since the last look, then the widgets.
+        // since the last look, then the widgets and the alarms set.
         public static string Screen() => Ui(() =>
         {
             var sb = new StringBuilder();
@@ -57,6 +57,7 @@ namespace Android.Emulator
                 sb.AppendLine("-- widget " + id + " (" + provider + ") --");
                 Render(sb, WidgetRoot(id), 1);
             }
+            foreach (var alarm in Alarms) sb.AppendLine("-- alarm at " + alarm.Due.ToString("HH:mm:ss") + ": " + alarm.Intent.Data + " --");
             return sb.ToString();
         });
 

@@ -194,9 +194,12 @@ namespace Android.Widget
     }
 
     // The rows are the list's children, made by the adapter (GetView with the previous row at that position).
+    // Like Android, it keeps the adapter's count from the last notification; a layout of the shown list that finds
+    // another count throws.
     public class ListView : AdapterView
     {
         BaseAdapter _adapter;
+        int _itemCount;
 
         public ListView(Context context) : base(context) { }
         public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -215,7 +218,12 @@ namespace Android.Widget
             }
         }
 
-        public void InvalidateViews() => Rebuild();
+        public void InvalidateViews()
+        {
+            if (Visibility != ViewStates.Gone && _adapter != null && _adapter.Count != _itemCount)
+                throw new InvalidOperationException("IllegalStateException: The content of the adapter has changed but ListView did not receive a notification.");
+            Rebuild();
+        }
 
         public bool PerformItemClick(View view, int position, long id)
         {
@@ -230,6 +238,7 @@ namespace Android.Widget
             var old = Children.ToList();
             RemoveAllViews();
             if (_adapter == null) return;
+            _itemCount = _adapter.Count;
             for (var i = 0; i < _adapter.Count; i++)
             {
                 var row = _adapter.GetView(i, i < old.Count ? old[i] : null, this)
