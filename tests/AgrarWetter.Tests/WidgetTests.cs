@@ -52,6 +52,7 @@ public class WidgetTests : PhoneTest
         Assert.EndsWith(" hPA", WidgetText(widget, "TextViewPressure"));
         Assert.Matches(@"^\d+\.\d+\. \(\d\d:\d\d\)$", WidgetText(widget, "TextViewLastUpdate"));
         Assert.EndsWith(" °C", WidgetText(widget, "TextViewTemperature"));
+        Assert.Single(Device.Alarms);
         NoCrash();
     }
 
@@ -94,6 +95,9 @@ public class WidgetTests : PhoneTest
         Assert.Equal("Keine Internetverbindung", WidgetText(network, "TextViewInfo"));
         Device.TapWidget(network, "ImageViewRefresh");
         Assert.Equal("Langenfeld (Rheinland)", WidgetText(network, "TextViewLocation"));
+        // One refresh alarm a widget: the hourly one after the success replaced the five-minute one of the error.
+        Assert.Equal(DateTime.Now.AddHours(1), Device.Alarms.Single(a => a.Intent.Data.ToString().EndsWith("/" + network)).Due, TimeSpan.FromMinutes(1));
+        Assert.Equal(2, Device.Alarms.Count);
 
         Device.DisableLocation();
         var location = Device.AddWidget("2x2");

@@ -1,5 +1,4 @@
 using System;
-using System.Timers;
 using Android.App;
 using Android.Appwidget;
 using Android.Content;
@@ -269,14 +268,8 @@ namespace AgrarWetter.Widget
             intent.SetData(Uri.WithAppendedPath(Uri.Parse(URIScheme + "://widget/id/refresh/"), appWidgetId.ToString()));
             var refreshPendingIntent = PendingIntent.GetBroadcast(context, 0, intent, PendingIntentFlags.UpdateCurrent);
 
-            var refreshTimer = new Timer(timeToWaitInMillis);
-            refreshTimer.Elapsed += delegate
-            {
-                refreshTimer.Stop();
-                refreshTimer.Dispose();
-                refreshPendingIntent.Send();
-            };
-            refreshTimer.Start();
+            var alarmManager = (AlarmManager)context.GetSystemService(Context.AlarmService);
+            alarmManager.Set(AlarmType.Rtc, Java.Lang.JavaSystem.CurrentTimeMillis() + timeToWaitInMillis, refreshPendingIntent);
         }
 
         private static Bitmap GetBitmapFromUrl(string urlString)
