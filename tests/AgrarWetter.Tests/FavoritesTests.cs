@@ -16,9 +16,10 @@ public class FavoritesTests : PhoneTest
         Menu(0);
         AddFavourite("Zuhause");
         Search("Oberstdorf");
+        AddFavourite("Oberstdorf");
         Menu(6);
         Assert.False(Shown("WeatherHintTextView"));
-        Assert.Equal(new[] { "Zuhause" }, Rows("WeatherListView"));
+        Assert.Equal(new[] { "Zuhause", "Oberstdorf" }, Rows("WeatherListView"));
         Device.ClickItem("WeatherListView", 0);
         Assert.Equal("WeatherActivity", Top);
         Assert.Equal("Langenfeld (Rheinland) (40764)", Text("weather_current_lbl_station"));
@@ -28,6 +29,11 @@ public class FavoritesTests : PhoneTest
         Assert.Contains("-- context menu --\n  0: Löschen", Screen.Replace("\r", ""));
         Device.PickContextItem(0);
         Assert.Contains("Wollen Sie diesen Ort aus den Favoriten löschen?", Screen);
+        Device.PressButton("Ja");
+        Assert.Equal(new[] { "Oberstdorf" }, Rows("WeatherListView"));
+        NoCrash();
+        Device.LongPressItem("WeatherListView", 0);
+        Device.PickContextItem(0);
         Device.PressButton("Ja");
         Assert.True(Shown("WeatherHintTextView"));
         Assert.False(Shown("WeatherListView"));

@@ -128,6 +128,7 @@ namespace AgrarWetter.Activities.Favorites
 			}
 			_result = result;
 			_favoritesListAdapter.Items = result;
+			_favoritesListAdapter.NotifyDataSetChanged();
 			_listView.InvalidateViews();
 		}
 	}
