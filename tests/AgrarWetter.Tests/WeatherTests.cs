@@ -33,6 +33,7 @@ public class WeatherTests : PhoneTest
         Assert.Equal(8, wind.Count);
         Assert.All(wind, w => Assert.EndsWith(" m/s", w));
         Assert.EndsWith(" Uhr", Text("weather_forecast_sun_lbl_sun_rise"));
+        Assert.True(string.CompareOrdinal(Text("weather_forecast_sun_lbl_sun_set"), Text("weather_forecast_sun_lbl_darkness")) < 0);
         Assert.Contains(Text("weather_forecast_condition_lbl_frost"), new[] { "Ja", "Nein" });
 
         Device.Click("actionbar_actions", 0);

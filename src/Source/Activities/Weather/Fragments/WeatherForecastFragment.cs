@@ -16,10 +16,13 @@ namespace AgrarWetter.Activities.Weather.Fragments
     {
         #region Fields
 
-        private readonly WeatherActivity _context;
-        private readonly CultureInfo _culture;
-        private readonly WeatherForecast _forecast;
-        private readonly string _name;
+        private WeatherActivity _context;
+        private readonly CultureInfo _culture = System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName.Equals("fr")
+                           ? System.Globalization.CultureInfo.GetCultureInfo("fr-CH")
+                           : System.Globalization.CultureInfo.GetCultureInfo("de-CH");
+        private WeatherForecast _forecast;
+        private string _name;
+        private int _count;
 
         #endregion
 
@@ -31,6 +34,7 @@ namespace AgrarWetter.Activities.Weather.Fragments
 
         public WeatherForecastFragment(int count)
         {
+            _count = count;
             if (WeatherApplication.WeatherActivity != null)
             {
                 _context = WeatherApplication.WeatherActivity;
@@ -41,10 +45,6 @@ namespace AgrarWetter.Activities.Weather.Fragments
                 _forecast = WeatherApplication.ActWeatherLocation.Forecast[count];
                 _name = WeatherApplication.ActWeatherLocation.Name;
             }
-
-            _culture = System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName.Equals("fr")
-                           ? System.Globalization.CultureInfo.GetCultureInfo("fr-CH")
-                           : System.Globalization.CultureInfo.GetCultureInfo("de-CH");
         }
 
         #endregion
@@ -52,6 +52,14 @@ namespace AgrarWetter.Activities.Weather.Fragments
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
+            if (_forecast == null && savedInstanceState != null && WeatherApplication.ActWeatherLocation != null)
+            {
+                _count = savedInstanceState.GetInt("forecastCount");
+                _context = WeatherApplication.WeatherActivity;
+                _forecast = WeatherApplication.ActWeatherLocation.Forecast[_count];
+                _name = WeatherApplication.ActWeatherLocation.Name;
+            }
+
             var view = container == null ? null : inflater.Inflate(Resource.Layout.weather_content_forecast, container, false);
 
             if (view == null || _forecast == null || _name == null || _context == null || _culture == null)
@@ -184,10 +192,10 @@ namespace AgrarWetter.Activities.Weather.Fragments
             view.FindViewById<TextView>(Resource.Id.weather_forecast_sun_lbl_twilight).Text = _forecast.DawnRise.ToShortTimeString() + " " +
                                                                                               GetString(Resource.String.weather_time);
 
-            view.FindViewById<TextView>(Resource.Id.weather_forecast_sun_lbl_sun_set).Text = _forecast.DawnSet.ToShortTimeString() + " " +
+            view.FindViewById<TextView>(Resource.Id.weather_forecast_sun_lbl_sun_set).Text = _forecast.SunSet.ToShortTimeString() + " " +
                                                                                             GetString(Resource.String.weather_time);
 
-            view.FindViewById<TextView>(Resource.Id.weather_forecast_sun_lbl_darkness).Text = _forecast.SunSet.ToShortTimeString() + " " +
+            view.FindViewById<TextView>(Resource.Id.weather_forecast_sun_lbl_darkness).Text = _forecast.DawnSet.ToShortTimeString() + " " +
                                                                                               GetString(Resource.String.weather_time);
 
             view.FindViewById<TextView>(Resource.Id.weather_forecast_sun_lbl_moon_rise).Text = _forecast.MoonRise.ToShortTimeString() + " " +
@@ -198,6 +206,12 @@ namespace AgrarWetter.Activities.Weather.Fragments
 
             #endregion
             return view;
+        }
+
+        public override void OnSaveInstanceState(Bundle state)
+        {
+            state.PutInt("forecastCount", _count);
+            base.OnSaveInstanceState(state);
         }
 
         private static string GetStatusImageUrl(DateTime sunSet, DateTime sunRise, Status status)
