@@ -13,8 +13,8 @@ namespace AgrarWetter.Activities.Contact.Fragments
 {
     internal class ContactFragment : Fragment
     {
-        private readonly Advisor _advisor;
-        private readonly int _count;
+        private Advisor _advisor;
+        private int _count;
 
         public ContactFragment() { }
 
@@ -26,6 +26,12 @@ namespace AgrarWetter.Activities.Contact.Fragments
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
+            if (_advisor == null && savedInstanceState != null && WeatherApplication.ActAdvisors != null)
+            {
+                _count = savedInstanceState.GetInt("advisorCount");
+                _advisor = WeatherApplication.ActAdvisors[_count];
+            }
+
             var rootView = container == null ? null : inflater.Inflate(Resource.Layout.BeraterFragment, container, false);
             if (rootView == null || _advisor == null)
             {
