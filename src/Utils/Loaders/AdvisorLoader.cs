@@ -31,6 +31,7 @@ namespace AgrarWetter.Utils.Loaders
 
         private void LoadData()
         {
+            _timeoutReached = false;
             var regionalService = new RegionalService();
             regionalService.GetAdvisorByZip(OnGetAdvisorCompleted, WeatherApplication.Preferences.GetString("regionalPlz", "40764"));
 

@@ -29,6 +29,7 @@ namespace AgrarWetter.Utils.Loaders
 
         private void LoadData(int id)
         {
+            _timeoutReached = false;
             var location = new WeatherService();
             location.QueryWeatherLocationById(OnGetWeatherLocationCompleted, id);
 

@@ -35,6 +35,7 @@ namespace AgrarWetter.Utils.Loaders
 
         private void LoadData()
         {
+            _timeoutReached = false;
             var location = new WeatherService();
             var maxSize = Units.Units.ConvertToPx(Units.Units.GetScreenWidth());
             location.GetMaps(OnGetWeatherMapsCompleted, maxSize, maxSize); // Size in pixel

@@ -31,6 +31,7 @@ namespace AgrarWetter.Utils.Loaders
 
         private void LoadData()
         {
+            _timeoutReached = false;
             var location = new WeatherService();
             location.GetMovies(OnGetWeatherMapsCompleted, 600, 600); // Size in pixel
 

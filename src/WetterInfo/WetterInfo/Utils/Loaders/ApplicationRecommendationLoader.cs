@@ -38,6 +38,7 @@ namespace AgrarWetter.Utils.Loaders
 		
 		private void LoadData()
 		{
+			_timeoutReached = false;
 			var _ars = new RegionalService();
 			
 			_ars.GetApplicationRecommendationByZip(OnGetApplicationRecommendationCompleted,
