@@ -16,13 +16,13 @@ namespace AgrarWetter.Activities.ApplicationRecommendation.Adapters
 
         public ApplicationRecommendationPageAdapter(Context context, FragmentManager fm) : base(fm)
         {
+            _fragments = new List<Fragment>();
             if (WeatherApplication.ActApplicationRecommendations == null)
             {
                 return;
             }
 
             _context = context;
-            _fragments = new List<Fragment>();
             var c1 = WeatherApplication.ActApplicationRecommendations.Where(a => a.Type == CropType.Agriculture).ToList();
             var c2 = WeatherApplication.ActApplicationRecommendations.Where(a => a.Type == CropType.SpecializedCrop).ToList();
             var c3 = WeatherApplication.ActApplicationRecommendations.Where(a => a.Type == CropType.Vegetable).ToList();
