@@ -436,7 +436,7 @@ namespace AgrarWetter.Activities.TypeInfo
             legendView = row.FindViewById<View>(Resource.Id.LegendView);
             descLabel = row.FindViewById<TextView>(Resource.Id.LegendLabel);
             legendView.SetBackgroundColor(Color.Rgb(255, 0, 0));
-            descLabel.Text = "starker Niederschlag (Graupel, Hagel," + Environment.NewLine + "Gewitter)";
+            descLabel.Text = "starker Niederschlag (Graupel, Hagel," + System.Environment.NewLine + "Gewitter)";
             _table.AddView(row);
         }
 

@@ -463,7 +463,7 @@ namespace AgrarWetter.Activities.TypeInfo
             colorView = row.FindViewById<View>(Resource.Id.tableRowLegend_color);
             legendView = row.FindViewById<TextView>(Resource.Id.tableRowLegend_description);
             colorView.SetBackgroundColor(Color.Rgb(255, 0, 0));
-            legendView.Text = "starker Niederschlag (Graupel, Hagel," + Environment.NewLine + "Gewitter)";
+            legendView.Text = "starker Niederschlag (Graupel, Hagel," + System.Environment.NewLine + "Gewitter)";
             _table.AddView(row);
         }
 
