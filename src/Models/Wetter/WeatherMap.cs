@@ -1,16 +1,12 @@
 namespace AgrarWetter.Models.Wetter
 {
-	public enum MapType
-	{
-		Undefined = 0,
-		Flash,
-		Radar,
-		Sat,
-		Precipitation,
-		PrecipitationMovie,
-		SoilMoisture,
-		CloudPrediction,
-		SoilTemperature,
-		SoilTemperature2M
-	}
+    public class WeatherMap
+    {
+        public string MapName { get; set; }
+        public string MapUrl { get; set; }
+        public int MapWidth { get; set; }
+        public int MapHeight { get; set; }
+
+        public MapType Type { get; set; }
+    }
 }
