@@ -114,7 +114,7 @@ namespace AgrarWetter.Activities.Movies
 
                     videoView.SetMediaController ( movieController );
                     videoView.SetVideoURI ( uri );
-                    videoView.Error += ( param0, param1 ) =>
+                    videoView.Error += ( sender, args ) =>
                     {
                         FindViewById<VideoView>(Resource.Id.movie_videoView).Visibility = ViewStates.Gone;
                         FindViewById<LinearLayout>(Resource.Id.movie_progressIndicator).Visibility = ViewStates.Gone;

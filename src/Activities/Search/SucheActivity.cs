@@ -86,7 +86,7 @@ namespace AgrarWetter.Activities.Search
                 new AlertDialog.Builder ( this )
                     .SetTitle ( GetString ( Resource.String.MessageBox_Error_1_Title ) )
                     .SetMessage ( GetString ( Resource.String.MessageBox_Error_1_Content ) )
-                    .SetNeutralButton ( GetString ( Resource.String.MessageBox_Neutral ), ( param0, param1 ) =>
+                    .SetNeutralButton ( GetString ( Resource.String.MessageBox_Neutral ), ( sender, args ) =>
                     {
                         return;
                     } )
@@ -117,7 +117,7 @@ namespace AgrarWetter.Activities.Search
                 new AlertDialog.Builder(this)
                 .SetTitle(GetString(Resource.String.MessageBox_Error_1_Title))
                 .SetMessage(GetString(Resource.String.MessageBox_Error_3_Content))
-                .SetNeutralButton(GetString(Resource.String.MessageBox_Neutral), (param0, param1) =>
+                .SetNeutralButton(GetString(Resource.String.MessageBox_Neutral), (sender, args) =>
                 {
                     return;
                 })
@@ -131,7 +131,7 @@ namespace AgrarWetter.Activities.Search
                 new AlertDialog.Builder(this)
                 .SetTitle(GetString(Resource.String.MessageBox_Error_1_Title))
                 .SetMessage(GetString(Resource.String.MessageBox_Error_3_Content))
-                .SetNeutralButton(GetString(Resource.String.MessageBox_Neutral), (param0, param1) =>
+                .SetNeutralButton(GetString(Resource.String.MessageBox_Neutral), (sender, args) =>
                 {
                     return;
                 })
@@ -145,7 +145,7 @@ namespace AgrarWetter.Activities.Search
                     new AlertDialog.Builder ( this )
                         .SetTitle ( GetString ( Resource.String.MessageBox_Error_1_Title ) )
                         .SetMessage ( GetString ( Resource.String.MessageBox_Error_3_Content ) )
-                        .SetNeutralButton ( GetString ( Resource.String.MessageBox_Neutral ), ( param0, param1 ) =>
+                        .SetNeutralButton ( GetString ( Resource.String.MessageBox_Neutral ), ( sender, args ) =>
                         {
                             return;
                         } )
@@ -209,7 +209,7 @@ namespace AgrarWetter.Activities.Search
                 new AlertDialog.Builder(this)        
                 .SetTitle(GetString(Resource.String.MessageBox_Error_1_Title))
                 .SetMessage(GetString(Resource.String.MessageBox_Error_3_Content))
-                .SetNeutralButton(GetString(Resource.String.MessageBox_Neutral), (param0, param1) =>
+                .SetNeutralButton(GetString(Resource.String.MessageBox_Neutral), (sender, args) =>
                 {
                     return;
                 })
@@ -227,7 +227,7 @@ namespace AgrarWetter.Activities.Search
             WeatherApplication.ProgressDialog.SetCancelable ( false );
             WeatherApplication.ProgressDialog.SetTitle ( GetString ( Resource.String.ProgressBar_Header ) );
             WeatherApplication.ProgressDialog.SetMessage ( GetString ( Resource.String.ProgressTitle_LocationService_Loading ) );
-            WeatherApplication.ProgressDialog.SetButton ( GetString ( Resource.String.ProgressTitle_Cancel_Button ), ( param0, param1 ) =>
+            WeatherApplication.ProgressDialog.SetButton ( GetString ( Resource.String.ProgressTitle_Cancel_Button ), ( sender, args ) =>
             {
                 _locationRequestCanceled = true;
                 WeatherApplication.CloseProgressDialog ();
@@ -250,7 +250,7 @@ namespace AgrarWetter.Activities.Search
                 new AlertDialog.Builder(this)
                 .SetTitle(GetString(Resource.String.MessageBox_Error_1_Title))
                 .SetMessage(GetString(Resource.String.MessageBox_Error_2_Content))
-                .SetNeutralButton(GetString(Resource.String.MessageBox_Neutral), (param0, param1) =>
+                .SetNeutralButton(GetString(Resource.String.MessageBox_Neutral), (sender, args) =>
                 {
                     return;
                 })

@@ -85,7 +85,7 @@ namespace AgrarWetter.Activities.Settings
             if ( oldPlz == newPlz ) {
                 new AlertDialog.Builder ( this )
                 .SetMessage ( GetString ( Resource.String.SettingsActivity_SaveSettings_Fertig ) )
-                .SetNeutralButton ( GetString ( Resource.String.MessageBox_Neutral ), ( param0, param1 ) =>
+                .SetNeutralButton ( GetString ( Resource.String.MessageBox_Neutral ), ( sender, args ) =>
                 {
                     return;
                 } )
@@ -97,7 +97,7 @@ namespace AgrarWetter.Activities.Settings
                 new AlertDialog.Builder ( this )
                     .SetTitle ( GetString ( Resource.String.MessageBox_Error_1_Title ) )
                     .SetMessage ( GetString ( Resource.String.MessageBox_RegionalService_Advisor_Error_Content ) )
-                    .SetNeutralButton ( GetString ( Resource.String.MessageBox_Neutral ), ( param0, param1 ) =>
+                    .SetNeutralButton ( GetString ( Resource.String.MessageBox_Neutral ), ( sender, args ) =>
                     {
                         return;
                     } )
@@ -124,7 +124,7 @@ namespace AgrarWetter.Activities.Settings
                 new AlertDialog.Builder ( this )
                     .SetTitle ( GetString ( Resource.String.MessageBox_Error_1_Title ) )
                     .SetMessage ( string.Format ( GetString ( Resource.String.MessageBox_RegionalService_Advisor_Error ), _regionalPlzTextEdit.Text ) )
-                    .SetNeutralButton ( GetString ( Resource.String.MessageBox_Neutral ), ( param0, param1 ) =>
+                    .SetNeutralButton ( GetString ( Resource.String.MessageBox_Neutral ), ( sender, args ) =>
                     {
                         _regionalPlzTextEdit.Text = WeatherApplication.Preferences.GetString("regionalPlz", "");
                     } )
@@ -137,7 +137,7 @@ namespace AgrarWetter.Activities.Settings
 
             new AlertDialog.Builder ( this )
                 .SetMessage ( GetString ( Resource.String.SettingsActivity_SaveSettings_Fertig ) )
-                .SetNeutralButton ( GetString ( Resource.String.MessageBox_Neutral ), ( param0, param1 ) =>
+                .SetNeutralButton ( GetString ( Resource.String.MessageBox_Neutral ), ( sender, args ) =>
                 {
                     return;
                 } )

@@ -132,8 +132,8 @@ namespace AgrarWetter.Activities.Weather
 
             name.Text = WeatherApplication.ActWeatherLocation.Name;
 
-            cancel.Click += (param0, param1) => dialog.Dismiss();
-            save.Click += (param0, param1) =>
+            cancel.Click += (sender, args) => dialog.Dismiss();
+            save.Click += (sender, args) =>
                               {
                                   if (string.IsNullOrEmpty(name.Text))
                                   {

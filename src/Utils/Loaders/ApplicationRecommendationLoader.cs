@@ -50,7 +50,7 @@ namespace AgrarWetter.Utils.Loaders
 		private void SetTimeout()
 		{
 			_timer = new Timer(40000);
-			_timer.Elapsed += (param0, param1) => {
+			_timer.Elapsed += (sender, args) => {
 				_timer.Stop();
 				_timer.Dispose();
 				_timeoutReached = true;

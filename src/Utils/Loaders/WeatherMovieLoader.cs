@@ -41,7 +41,7 @@ namespace AgrarWetter.Utils.Loaders
         void SetTimeout()
         {
             _timer = new Timer(WeatherApplication.LoadingTimeout);
-            _timer.Elapsed += (param0, param1) =>
+            _timer.Elapsed += (sender, args) =>
             {
                 _timer.Stop();
                 _timer.Dispose();

@@ -104,7 +104,7 @@ namespace AgrarWetter.Utils.LocationUtils
             _locationManager.RequestLocationUpdates(locationProvider, 1000*60*5, 1, this);
 
             _timer = new Timer(timeout);
-            _timer.Elapsed += (param0, param1) =>
+            _timer.Elapsed += (sender, args) =>
                 {
                     _timer.Stop();
                     _timer.Dispose();
