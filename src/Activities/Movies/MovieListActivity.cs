@@ -85,13 +85,13 @@ namespace AgrarWetter.Activities.Movies
                                       var lvMaps = FindViewById<ListView>(Resource.Id.MapsList);
                                       lvMaps.Visibility = ViewStates.Visible;
                                       lvMaps.Adapter = _moviesListAdapter;
-                                      lvMaps.ItemClick -= MapsListViewItemClick;
-                                      lvMaps.ItemClick += MapsListViewItemClick;
+                                      lvMaps.ItemClick -= MoviesListViewItemClick;
+                                      lvMaps.ItemClick += MoviesListViewItemClick;
                                   }
                               });
         }
 
-        private void MapsListViewItemClick(object sender, AdapterView.ItemClickEventArgs e)
+        private void MoviesListViewItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
             var currentSelectedMovie = _moviesListAdapter.GetItemAtPosition(e.Position);
 

@@ -39,9 +39,9 @@ namespace AgrarWetter.Utils.Loaders
 		private void LoadData()
 		{
 			_timeoutReached = false;
-			var _ars = new RegionalService();
+			var regionalService = new RegionalService();
 			
-			_ars.GetApplicationRecommendationByZip(OnGetApplicationRecommendationCompleted,
+			regionalService.GetApplicationRecommendationByZip(OnGetApplicationRecommendationCompleted,
 				WeatherApplication.Preferences.GetString("regionalPlz", "40764"));
 			
 			SetTimeout();

@@ -30,8 +30,8 @@ namespace AgrarWetter.Utils.Loaders
         private void LoadData(int id)
         {
             _timeoutReached = false;
-            var location = new WeatherService();
-            location.QueryWeatherLocationById(OnGetWeatherLocationCompleted, id);
+            var weatherService = new WeatherService();
+            weatherService.QueryWeatherLocationById(OnGetWeatherLocationCompleted, id);
 
             SetTimeout();
         }

@@ -36,9 +36,9 @@ namespace AgrarWetter.Utils.Loaders
         private void LoadData()
         {
             _timeoutReached = false;
-            var location = new WeatherService();
+            var weatherService = new WeatherService();
             var maxSize = Units.Units.ConvertToPx(Units.Units.GetScreenWidth());
-            location.GetMaps(OnGetWeatherMapsCompleted, maxSize, maxSize); // Size in pixel
+            weatherService.GetMaps(OnGetWeatherMapsCompleted, maxSize, maxSize); // Size in pixel
 
             SetTimeout();
         }

@@ -32,8 +32,8 @@ namespace AgrarWetter.Utils.Loaders
         private void LoadData()
         {
             _timeoutReached = false;
-            var location = new WeatherService();
-            location.GetMovies(OnGetWeatherMapsCompleted, 600, 600); // Size in pixel
+            var weatherService = new WeatherService();
+            weatherService.GetMovies(OnGetWeatherMoviesCompleted, 600, 600); // Size in pixel
 
             SetTimeout();
         }
@@ -57,7 +57,7 @@ namespace AgrarWetter.Utils.Loaders
             _timer.Start();
         }
 
-        void OnGetWeatherMapsCompleted(List<WeatherMovie> result, Exception error)
+        void OnGetWeatherMoviesCompleted(List<WeatherMovie> result, Exception error)
         {
             if (_timeoutReached)
             {
