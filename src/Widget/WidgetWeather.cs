@@ -41,7 +41,7 @@ namespace AgrarWetter.Widget
 			{
 				_getPositionAction(_context, _widgetId);
 				LocationRequest locationRequest = new LocationRequest();
-				locationRequest.GetLocation(OnGetLocationCompleted, context, 40000);  // 40s timeout
+				locationRequest.GetLocation(OnGetLocationCompleted, context, WeatherApplication.FindGpsLocationTimeout);
 			}
 			else
 			{

@@ -235,7 +235,7 @@ namespace AgrarWetter.Activities.Search
             WeatherApplication.ProgressDialog.Show ();
             _locationRequestCanceled = false;
             var locationService = new LocationRequest();
-            locationService.GetLocation ( OnGetLocationCompleted, this, 40000 );
+            locationService.GetLocation ( OnGetLocationCompleted, this, WeatherApplication.FindGpsLocationTimeout );
         }
 
         private void OnGetLocationCompleted ( Location location )

@@ -49,7 +49,7 @@ namespace AgrarWetter.Utils.Loaders
 		
 		private void SetTimeout()
 		{
-			_timer = new Timer(40000);
+			_timer = new Timer(WeatherApplication.LoadingTimeout);
 			_timer.Elapsed += (sender, args) => {
 				_timer.Stop();
 				_timer.Dispose();
