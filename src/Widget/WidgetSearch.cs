@@ -141,9 +141,9 @@ namespace AgrarWetter.Widget
             if (_dialog != null)
                 _dialog.Dismiss();
 
-            var o = _sucheListAdapter.GetItemAtPosition(e.Position);
+            var item = _sucheListAdapter.GetItemAtPosition(e.Position);
 
-            ReturnResult(o.Id);
+            ReturnResult(item.Id);
         }
         
         private void ReturnResult(int locId)

@@ -23,24 +23,24 @@ namespace AgrarWetter.Activities.ApplicationRecommendation.Adapters
             }
 
             _context = context;
-            var c1 = WeatherApplication.ActApplicationRecommendations.Where(a => a.Type == CropType.Agriculture).ToList();
-            var c2 = WeatherApplication.ActApplicationRecommendations.Where(a => a.Type == CropType.SpecializedCrop).ToList();
-            var c3 = WeatherApplication.ActApplicationRecommendations.Where(a => a.Type == CropType.Vegetable).ToList();
-            var c4 = WeatherApplication.ActApplicationRecommendations.Where(a => a.Type == CropType.Unknown).ToList();
+            var agriculture = WeatherApplication.ActApplicationRecommendations.Where(a => a.Type == CropType.Agriculture).ToList();
+            var winefruit = WeatherApplication.ActApplicationRecommendations.Where(a => a.Type == CropType.SpecializedCrop).ToList();
+            var vegetable = WeatherApplication.ActApplicationRecommendations.Where(a => a.Type == CropType.Vegetable).ToList();
+            var unknown = WeatherApplication.ActApplicationRecommendations.Where(a => a.Type == CropType.Unknown).ToList();
 
-            if (c1.Count > 0)
+            if (agriculture.Count > 0)
             {
                 _fragments.Add(new ApplicationRecommendationAgricultureFragment());
             }
-            if (c2.Count > 0)
+            if (winefruit.Count > 0)
             {
                 _fragments.Add(new ApplicationRecommendationWinefruitFragment());
             }
-            if (c3.Count > 0)
+            if (vegetable.Count > 0)
             {
                 _fragments.Add(new ApplicationRecommendationVegetableFragment());
             }
-            if (c4.Count > 0)
+            if (unknown.Count > 0)
             {
                 _fragments.Add(new ApplicationRecommendationUnknownFragment());
             }

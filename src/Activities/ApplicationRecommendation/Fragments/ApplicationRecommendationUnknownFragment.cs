@@ -32,12 +32,12 @@ namespace AgrarWetter.Activities.ApplicationRecommendation.Fragments
 
             foreach (var appRecom in _applicationRecommendations)
             {
-                var items = inflater.Inflate(Resource.Layout.AppRecom_ListItem, null);
-                var tvService = items.FindViewById<TextView>(Resource.Id.Service);
-                var iv = items.FindViewById<ImageView>(Resource.Id.ContactImage);
-                items.FindViewById<TextView>(Resource.Id.Description).Text = HtmlUtils.RemoveHtml(appRecom.Text);
-                items.FindViewById<TextView>(Resource.Id.AdditionText).Text = appRecom.Date.ToString("dd. MMMM yyyy") + " | PLZ: " + appRecom.ZipCode;
-                appRecomContainer.AddView(items);
+                var itemView = inflater.Inflate(Resource.Layout.AppRecom_ListItem, null);
+                var tvService = itemView.FindViewById<TextView>(Resource.Id.Service);
+                var iv = itemView.FindViewById<ImageView>(Resource.Id.ContactImage);
+                itemView.FindViewById<TextView>(Resource.Id.Description).Text = HtmlUtils.RemoveHtml(appRecom.Text);
+                itemView.FindViewById<TextView>(Resource.Id.AdditionText).Text = appRecom.Date.ToString("dd. MMMM yyyy") + " | PLZ: " + appRecom.ZipCode;
+                appRecomContainer.AddView(itemView);
                 iv.SetImageResource(Resource.Drawable.ContactUnknown);
                 tvService.Text = appRecom.Type.ToString();
             }
