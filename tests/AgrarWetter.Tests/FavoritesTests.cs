@@ -6,7 +6,7 @@ namespace AgrarWetter.Tests;
 public class FavoritesTests : PhoneTest
 {
     [Fact]
-    public void Job5_Favourites_HintWhenEmpty_RowOpensThePlace_LongPressDeletes()
+    public void Favourites_HintWhenEmpty_RowOpensThePlace_LongPressDeletes()
     {
         Start();
         Menu(6);

@@ -6,7 +6,7 @@ namespace AgrarWetter.Tests;
 public class InfoMenuTests : PhoneTest
 {
     [Fact]
-    public void Job11_Info_ThreePages_InfoNamesTheManifestsVersion()
+    public void Info_ThreePages_InfoNamesTheManifestsVersion()
     {
         Start();
         Menu(8);
@@ -23,7 +23,7 @@ public class InfoMenuTests : PhoneTest
     }
 
     [Fact]
-    public void Job12_SlideMenu_ShowsTheNineEntries_EachOpensItsScreen()
+    public void SlideMenu_ShowsTheNineEntries_EachOpensItsScreen()
     {
         Start();
         Device.Click("actionbar_home");

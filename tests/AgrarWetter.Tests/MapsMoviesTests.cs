@@ -6,7 +6,7 @@ namespace AgrarWetter.Tests;
 public class MapsMoviesTests : PhoneTest
 {
     [Fact]
-    public void Job9_Maps_SortedWithoutPrecipitation_RowShowsTheMap_InfoShowsItsLegend()
+    public void Maps_SortedWithoutPrecipitation_RowShowsTheMap_InfoShowsItsLegend()
     {
         Start();
         Menu(3);
@@ -30,7 +30,7 @@ public class MapsMoviesTests : PhoneTest
     }
 
     [Fact]
-    public void Job10_Movies_Sorted_RowPlaysTheMovie_InfoShowsTheLegend_UnplayableShowsTheError()
+    public void Movies_Sorted_RowPlaysTheMovie_InfoShowsTheLegend_UnplayableShowsTheError()
     {
         Start();
         Menu(4);

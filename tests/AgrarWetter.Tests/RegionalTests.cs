@@ -6,7 +6,7 @@ namespace AgrarWetter.Tests;
 public class RegionalTests : PhoneTest
 {
     [Fact]
-    public void Job7_Advisors_OneTabPerAdvisor_PhoneAndMobile_CallHandsADialIntent()
+    public void Advisors_OneTabPerAdvisor_PhoneAndMobile_CallHandsADialIntent()
     {
         Start();
         Menu(2);
@@ -34,7 +34,7 @@ public class RegionalTests : PhoneTest
     }
 
     [Fact]
-    public void Job8_Recommendations_OneTabPerCropType_RowsWithoutHtml()
+    public void Recommendations_OneTabPerCropType_RowsWithoutHtml()
     {
         Start();
         Menu(1);

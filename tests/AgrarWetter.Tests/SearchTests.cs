@@ -6,7 +6,7 @@ namespace AgrarWetter.Tests;
 public class SearchTests : PhoneTest
 {
     [Fact]
-    public void Job4_Search_OnePlace_OpensItsWeather()
+    public void Search_OnePlace_OpensItsWeather()
     {
         Start();
         Search("Oberstdorf");

@@ -30,7 +30,7 @@ public class ServicesTests : PhoneTest
     }
 
     [Fact]
-    public void Job15_Services_EachCallHandsTheParsedAnswerToItsCallback()
+    public void Services_EachCallHandsTheParsedAnswerToItsCallback()
     {
         var place = Parsed<WeatherLocation>(c => _weather.QueryWeatherLocationById(c, 15033));
         Assert.Equal("Langenfeld (Rheinland)", place.Name);

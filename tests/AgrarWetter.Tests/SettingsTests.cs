@@ -14,7 +14,7 @@ public class SettingsTests : PhoneTest
     }
 
     [Fact]
-    public void Job6_Settings_StoresTheChoices_AndTheWindUnitChangeReloadsTheWeatherInKmh()
+    public void Settings_StoresTheChoices_AndTheWindUnitChangeReloadsTheWeatherInKmh()
     {
         Start();
         var before = WeatherApplication.ActWeatherLocation;

@@ -6,7 +6,7 @@ namespace AgrarWetter.Tests;
 public class StartTests : PhoneTest
 {
     [Fact]
-    public void Job1_Start_Online_LoadsTheDefaultPlaceAndTheRegionalData_ThenOpensTheWeather()
+    public void Start_Online_LoadsTheDefaultPlaceAndTheRegionalData_ThenOpensTheWeather()
     {
         Start();
 
@@ -49,7 +49,7 @@ public class StartTests : PhoneTest
     }
 
     [Fact]
-    public void Job2_OfflineScreen_ReloadDoesNothingOffline_CloseFinishes_ReloadOnlineStartsTheApp()
+    public void OfflineScreen_ReloadDoesNothingOffline_CloseFinishes_ReloadOnlineStartsTheApp()
     {
         Boot();
         Device.Online = false;

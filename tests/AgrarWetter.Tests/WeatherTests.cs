@@ -9,7 +9,7 @@ namespace AgrarWetter.Tests;
 public class WeatherTests : PhoneTest
 {
     [Fact]
-    public void Job3_Weather_ShowsTheCurrentPageAndOnePagePerForecastDay_ReloadShowsTheFirstPage()
+    public void Weather_ShowsTheCurrentPageAndOnePagePerForecastDay_ReloadShowsTheFirstPage()
     {
         Start();
 

@@ -13,7 +13,7 @@ public class WidgetTests : PhoneTest
     }
 
     [Fact]
-    public void Job13_Widget_ConfiguredBySearch_ShowsThePlace_TapOpensTheApp_RemoveDeletesItsPreferences()
+    public void Widget_ConfiguredBySearch_ShowsThePlace_TapOpensTheApp_RemoveDeletesItsPreferences()
     {
         Boot();
         var widget = Device.AddWidget("2x2");
@@ -107,7 +107,7 @@ public class WidgetTests : PhoneTest
     }
 
     [Fact]
-    public void Job14_WidgetSearch_SeveralPlaces_ListThenThePickedPlace()
+    public void WidgetSearch_SeveralPlaces_ListThenThePickedPlace()
     {
         Boot();
         var widget = Device.AddWidget("2x2");
