@@ -49,11 +49,19 @@ namespace AgrarWetter.Utils.Loaders
 		
 		private void SetTimeout()
 		{
+			if (_timer != null)
+				_timer.Dispose();
+			
 			_timer = new Timer(WeatherApplication.LoadingTimeout);
 			_timer.Elapsed += (sender, args) => {
-				_timer.Stop();
-				_timer.Dispose();
-				_timeoutReached = true;
+				lock (this) {
+					if (!_timer.Enabled)
+						return;
+					
+					_timer.Stop();
+					_timer.Dispose();
+					_timeoutReached = true;
+				}
 				
 				WeatherApplication.ActApplicationRecommendations = null;
 				if (_callback != null)
@@ -64,11 +72,13 @@ namespace AgrarWetter.Utils.Loaders
 		
 		private void OnGetApplicationRecommendationCompleted(List<ApplicationRecommendation> result, Exception error)
 		{
-			if (_timeoutReached)
-				return;
-			
-			_timer.Stop();
-			_timer.Dispose();
+			lock (this) {
+				if (_timeoutReached)
+					return;
+				
+				_timer.Stop();
+				_timer.Dispose();
+			}
 			
 			try {
 				WeatherApplication.ActApplicationRecommendations = result;

@@ -38,12 +38,25 @@ namespace AgrarWetter.Utils.Loaders
 
         void SetTimeout()
         {
+            if (_timer != null)
+            {
+                _timer.Dispose();
+            }
+
             _timer = new Timer(WeatherApplication.LoadingTimeout);
             _timer.Elapsed += (sender, args) =>
             {
-                _timer.Stop();
-                _timer.Dispose();
-                _timeoutReached = true;
+                lock (this)
+                {
+                    if (!_timer.Enabled)
+                    {
+                        return;
+                    }
+
+                    _timer.Stop();
+                    _timer.Dispose();
+                    _timeoutReached = true;
+                }
 
                 WeatherApplication.PrevWeatherLocation = WeatherApplication.ActWeatherLocation;
                 WeatherApplication.ActWeatherLocation = null;
@@ -58,13 +71,16 @@ namespace AgrarWetter.Utils.Loaders
 
         void OnGetWeatherLocationCompleted(Models.Wetter.WeatherLocation result, Exception error)
         {
-            if (_timeoutReached)
+            lock (this)
             {
-                return;
-            }
+                if (_timeoutReached)
+                {
+                    return;
+                }
 
-            _timer.Stop();
-            _timer.Dispose();
+                _timer.Stop();
+                _timer.Dispose();
+            }
 
 
             try

@@ -40,12 +40,25 @@ namespace AgrarWetter.Utils.Loaders
 
         void SetTimeout()
         {
+            if (_timer != null)
+            {
+                _timer.Dispose();
+            }
+
             _timer = new Timer(WeatherApplication.LoadingTimeout);
             _timer.Elapsed += (sender, args) =>
             {
-                _timer.Stop();
-                _timer.Dispose();
-                _timeoutReached = true;
+                lock (this)
+                {
+                    if (!_timer.Enabled)
+                    {
+                        return;
+                    }
+
+                    _timer.Stop();
+                    _timer.Dispose();
+                    _timeoutReached = true;
+                }
 
                 WeatherApplication.ActWeatherMovies = null;
 
@@ -59,13 +72,16 @@ namespace AgrarWetter.Utils.Loaders
 
         void OnGetWeatherMoviesCompleted(List<WeatherMovie> result, Exception error)
         {
-            if (_timeoutReached)
+            lock (this)
             {
-                return;
-            }
+                if (_timeoutReached)
+                {
+                    return;
+                }
 
-            _timer.Stop();
-            _timer.Dispose();
+                _timer.Stop();
+                _timer.Dispose();
+            }
 
             try
             {
