@@ -37,7 +37,7 @@ namespace AgrarWetter.Utils.Loaders
         {
             _timeoutReached = false;
             var weatherService = new WeatherService();
-            var maxSize = Units.Units.ConvertToPx(Units.Units.GetScreenWidth());
+            var maxSize = Units.Units.GetScreenWidth();
             weatherService.GetMaps(OnGetWeatherMapsCompleted, maxSize, maxSize); // Size in pixel
 
             SetTimeout();

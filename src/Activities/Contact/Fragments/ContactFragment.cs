@@ -65,7 +65,7 @@ namespace AgrarWetter.Activities.Contact.Fragments
             if (eiv != null)
             {
                 eiv.ImageUrl = _advisor.BigPicture;
-                eiv.ImageSize = new ImageSize(Units.ConvertToPx(Units.GetScreenWidth() / 2), null);
+                eiv.ImageSize = new ImageSize(Units.GetScreenWidth() / 2, null);
                 eiv.LoadingImage = Resource.Drawable.ContactPicLoading;
                 eiv.LoadAndCache(WeatherApplication.ImageCache);
             }

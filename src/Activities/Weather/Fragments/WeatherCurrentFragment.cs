@@ -62,7 +62,7 @@ namespace AgrarWetter.Activities.Weather.Fragments
             var image = view.FindViewById<ExtendedImageView>(Resource.Id.weather_current_image_status);
             image.ImageUrl = GetCurrentImageUrl();
             
-            var screenWidth = Units.ConvertToPx(Units.GetScreenWidth());
+            var screenWidth = Units.GetScreenWidth();
             image.ImageSize = new ImageSize(screenWidth, null);
             image.LoadingImage = Resource.Drawable.loading;
             image.LoadAndCache(WeatherApplication.ImageCache);
