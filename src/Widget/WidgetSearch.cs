@@ -106,6 +106,7 @@ namespace AgrarWetter.Widget
                             break;
 
                         case 1:
+                            WeatherApplication.CloseProgressDialog();
                             ReturnResult(result[0].Id);
                             break;
 
@@ -131,7 +132,7 @@ namespace AgrarWetter.Widget
                 }
                 catch
                 {
-                    
+                    WeatherApplication.CloseProgressDialog();
                 }
             });
         }

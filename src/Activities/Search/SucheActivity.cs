@@ -176,6 +176,7 @@ namespace AgrarWetter.Activities.Search
             }
                 }
                 catch {  
+                    WeatherApplication.CloseProgressDialog ();
                 }
             } );
         }
