@@ -55,7 +55,7 @@ namespace AgrarWetter.Classes
 
 		public void QueryWeatherLocationByString(Action<List<WeatherLocation>, Exception> callback, string searchTerm, string device)
 		{
-			var url = string.Format("{0}QueryWeatherLocationByString?searchTerm={1}&country={2}&app={3}&device={4}&version={5}", ServiceBaseUrl, searchTerm, MyCountry, App, Device + device, _version);
+			var url = string.Format("{0}QueryWeatherLocationByString?searchTerm={1}&country={2}&app={3}&device={4}&version={5}", ServiceBaseUrl, Uri.EscapeDataString(searchTerm), MyCountry, App, Device + device, _version);
 
 			var webClient = new WebClient { Encoding = System.Text.Encoding.UTF8 };
 			webClient.DownloadStringCompleted += WebClientOnGetWeatherLocationsCompleted;
