@@ -71,6 +71,7 @@ namespace AgrarWetter.Activities.ApplicationRecommendation
                 {
                     FindViewById<TextView>(Resource.Id.NoDataHint).Visibility = ViewStates.Visible;
                     FindViewById<ViewPager>(Resource.Id.TabPageAdapter).Visibility = ViewStates.Gone;
+                    FindViewById<TabPageIndicator>(Resource.Id.TabIndicator).Visibility = ViewStates.Gone;
                     return;
                 }
 
