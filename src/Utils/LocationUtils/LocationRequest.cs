@@ -51,6 +51,8 @@ namespace AgrarWetter.Utils.LocationUtils
                 {
                     _callback(null);
                 }
+
+                _callback = null;
             }
         }
 
@@ -118,7 +120,7 @@ namespace AgrarWetter.Utils.LocationUtils
 
                     if (_callback != null)
                     {
-                        _callback(lastLocation != null ? _locationManager.GetLastKnownLocation(locationProvider) : null);
+                        _callback(_locationManager.GetLastKnownLocation(locationProvider));
                     }
                 };
             _timer.Start();
