@@ -44,6 +44,8 @@ namespace AgrarWetter.Utils.CustomComponents
             var webClient = new WebClient();
             webClient.DownloadDataCompleted += (sender, e) =>
             {
+                webClient.Dispose();
+
                 if (e.Error != null)
                 {
                     return;
