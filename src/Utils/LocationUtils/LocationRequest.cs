@@ -47,12 +47,7 @@ namespace AgrarWetter.Utils.LocationUtils
         {
             if (status == Availability.OutOfService || status == Availability.TemporarilyUnavailable)
             {
-                if (_callback != null)
-                {
-                    _callback(null);
-                }
-
-                _callback = null;
+                CancelRequest();
             }
         }
 
